@@ -16,6 +16,11 @@ namespace ExcelSVN
         /// </summary>
         private string CurrentDoc => ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).FullName;
 
+        private void SvnRibbon_Load(object sender, RibbonUIEventArgs e)
+        {
+            Globals.ThisAddIn.Application.WorkbookActivate += Application_WorkbookActivate;
+        }
+
         private void Application_WorkbookActivate(Workbook Wb)
         {
             UpdateRibbon(CurrentDoc);

@@ -21,6 +21,11 @@ namespace WordSVN
             get { return Globals.ThisAddIn.Application.ActiveDocument.FullName; }
         }
 
+        private void SvnRibbon_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
+        {
+            Globals.ThisAddIn.Application.DocumentChange += Application_DocumentChange;
+        }
+
         private void Application_DocumentChange()
         {
             UpdateRibbon(CurrentDoc);
