@@ -250,6 +250,7 @@ namespace ExcelSVN
                         repositoryPathLabel.Label = info.Uri.ToString();
                         revisionLabel.Label = info.Revision.ToString();
                         updateButton.Enabled = true;
+                        getLockButton.Enabled = true;
                     }
                 }
             }

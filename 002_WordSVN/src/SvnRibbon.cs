@@ -132,8 +132,8 @@ namespace WordSVN
         {
             object missing = Missing.Value;
             object documentPath = CurrentDoc;
-            // Starts true so that an empty status result, or any status other than Added, only
-            // refreshes the ribbon and leaves the document open.
+            // Starts true so that an empty status result, or an Added file, which has nothing to
+            // restore, only refreshes the ribbon and leaves the document open.
             bool onlyUpdateRibbon = true;
 
             using (SvnClient client = new SvnClient())
@@ -142,14 +142,15 @@ namespace WordSVN
                 client.GetStatus((string)documentPath, out statusResult);
                 if (statusResult.Count > 0)
 	            {
-		            if (statusResult[0].LocalContentStatus == SvnStatus.Added)
+		            if (statusResult[0].LocalContentStatus != SvnStatus.Added)
 		            {
 			            onlyUpdateRibbon = false;
 		            }
 	            }
             }
 
-            // Only an Added document is closed before Revert and opened again afterwards.
+            // Any other reported status is closed before Revert and opened again afterwards, so that
+            // the open document shows the reverted file.
             if (!onlyUpdateRibbon)
                 Globals.ThisAddIn.Application.ActiveDocument.Close(ref missing, ref missing, ref missing);
 
@@ -366,6 +367,7 @@ namespace WordSVN
                             repositoryPathLabel.Label = info.Uri.ToString();
                             revisionLabel.Label = info.Revision.ToString();
                             updateButton.Enabled = true;
+                            getLockButton.Enabled = true;
                         }                                              
                     }
                 }
