@@ -216,9 +216,9 @@ namespace ExcelSVN
                                 commitButton.Enabled = true;
                                 commentEditBox.Enabled = true;
                                 revertButton.Enabled = true;
-                                // Release lock is offered only for a modified file that reports
-                                // Wedged.
-                                releaseLockButton.Enabled = svnPathStatus[0].Wedged;
+                                // Release lock is offered only for a modified file whose lock
+                                // this working copy holds.
+                                releaseLockButton.Enabled = svnPathStatus[0].LocalLock != null;
                                 break;
                             case SharpSvn.SvnStatus.Added:
                                 commitButton.Enabled = true;

@@ -313,9 +313,9 @@ namespace WordSVN
                                 commitButton.Enabled = true;
                                 commentEditBox.Enabled = true;
                                 revertButton.Enabled = true;
-                                // Release lock is enabled only when the status entry reports
-                                // Wedged.
-                                releaseLockButton.Enabled = statusResult[0].Wedged;
+                                // Release lock is enabled only when this working copy holds
+                                // the file's lock.
+                                releaseLockButton.Enabled = statusResult[0].LocalLock != null;
                                 break;
                             case SvnStatus.Added:
                                 commitButton.Enabled = true;

@@ -37,6 +37,8 @@ namespace SharpSvn
 
     public class SvnUpdateArgs { }
 
+    public class SvnLockInfo { }
+
     public class SvnUriTarget
     {
         public SvnUriTarget(Uri uri)
@@ -60,8 +62,11 @@ namespace SharpSvn
 
         public SvnWorkingCopyInfo WorkingCopyInfo { get; internal set; }
 
-        /// <summary>True when this working copy holds the file's lock.</summary>
+        /// <summary>True when an interrupted operation left the working copy locked.</summary>
         public bool Wedged { get; internal set; }
+
+        /// <summary>The file's lock that this working copy holds, null when it holds none.</summary>
+        public SvnLockInfo LocalLock { get; internal set; }
     }
 
     public class SvnInfoEventArgs
@@ -100,7 +105,8 @@ namespace SharpSvn
                         : (SvnStatus)Enum.Parse(typeof(SvnStatus), item, true),
                     Uri = info.Uri,
                     WorkingCopyInfo = new SvnWorkingCopyInfo { Revision = info.Revision },
-                    Wedged = status.Element("lock") != null
+                    Wedged = (string)status.Attribute("wc-locked") == "true",
+                    LocalLock = status.Element("lock") != null ? new SvnLockInfo() : null
                 });
             }
         }
