@@ -14,7 +14,7 @@ namespace ExcelSVN
         /// <summary>
         /// Read on every access. If no workbook is active, accessing FullName on null throws.
         /// </summary>
-        private string CurrentDoc => ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).FullName;
+        private string CurrentDoc => Globals.ThisAddIn.Application.ActiveWorkbook.FullName;
 
         private void SvnRibbon_Load(object sender, RibbonUIEventArgs e)
         {
@@ -31,26 +31,26 @@ namespace ExcelSVN
         private void getLockButton_Click(object sender, RibbonControlEventArgs e)
         {
             OfficeSVNHelper.GetLock(CurrentDoc);
-            ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
+            Globals.ThisAddIn.Application.ActiveWorkbook.ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
         }
 
         private void releaseLockButton_Click(object sender, RibbonControlEventArgs e)
         {
             OfficeSVNHelper.ReleaseLock(CurrentDoc);
-            ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
+            Globals.ThisAddIn.Application.ActiveWorkbook.ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
         }
 
         private void commitButton_Click(object sender, RibbonControlEventArgs e)
         {
             // "No" commits the last saved file without the unsaved edits, and Cancel aborts before
             // anything is sent.
-            if (((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).Saved == false)
+            if (Globals.ThisAddIn.Application.ActiveWorkbook.Saved == false)
             {
                 switch (MessageBox.Show("There are unsafed changes. Do you want to save your changes?", "OfficeSVN",
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {
                     case DialogResult.Yes:
-                        ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).Save();
+                        Globals.ThisAddIn.Application.ActiveWorkbook.Save();
                         break;
                     case DialogResult.No:
                         break;
@@ -92,7 +92,7 @@ namespace ExcelSVN
 
                     if ((svnPathStatus.Count > 0) && (svnPathStatus[0].Wedged))
                     {
-                        ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
+                        Globals.ThisAddIn.Application.ActiveWorkbook.ReloadAs(Microsoft.Office.Core.MsoEncoding.msoEncodingAutoDetect);
                     }
                 }
             }
@@ -106,7 +106,7 @@ namespace ExcelSVN
             // is gone once it closes. Closing first means Excel no longer holds the file while the
             // working copy changes, and reopening afterwards loads the updated content.
             var cur = CurrentDoc;
-            ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).Close(null, null, null);
+            Globals.ThisAddIn.Application.ActiveWorkbook.Close(null, null, null);
 
             // Finally, update the repository
             OfficeSVNHelper.Update(cur);
@@ -122,8 +122,8 @@ namespace ExcelSVN
             // so the open workbook stays as it is and only the ribbon is refreshed.
             if (OfficeSVNHelper.GetSubversionStatus(CurrentDoc) == SharpSvn.SvnStatus.Added)
             {
-                OfficeSVNHelper.Revert($@"{CurrentDoc}");
-                UpdateRibbon($@"{CurrentDoc}");
+                OfficeSVNHelper.Revert(CurrentDoc);
+                UpdateRibbon(CurrentDoc);
             }
             else
             {
@@ -132,7 +132,7 @@ namespace ExcelSVN
                 // As in update: keep the path, close the workbook so the revert can rewrite the
                 // file, then reopen it from disk.
                 var cur = CurrentDoc;
-                ((_Workbook) Globals.ThisAddIn.Application.ActiveWorkbook).Close(null, null, null);
+                Globals.ThisAddIn.Application.ActiveWorkbook.Close(null, null, null);
 
                 // Finally, revert the working copy
                 OfficeSVNHelper.Revert(cur);

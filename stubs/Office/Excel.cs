@@ -5,16 +5,7 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public interface _Workbook
-    {
-        string FullName { get; }
-        bool Saved { get; }
-        void Save();
-        void Close(object SaveChanges, object Filename, object RouteWorkbook);
-        void ReloadAs(MsoEncoding Encoding);
-    }
-
-    public class Workbook : OfficeDocument, _Workbook
+    public class Workbook : OfficeDocument
     {
         public void Close(object SaveChanges, object Filename, object RouteWorkbook)
         {
