@@ -187,10 +187,7 @@ namespace ExcelSVN
                     if (svnUri == null)
                     {
                         // If it is in a versioned folder, we can still add it. Otherwise not
-                        if (client.GetRepositoryRoot(
-                            Path.GetDirectoryName(
-                                path)) !=
-                            null)
+                        if (client.GetRepositoryRoot(Path.GetDirectoryName(path)) != null)
                             addButton.Enabled = true;
 
                         // Folder is not versioned, leave method
