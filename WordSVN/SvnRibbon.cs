@@ -95,7 +95,7 @@ namespace WordSVN
             // status entry reports Wedged.
             using (SvnClient client = new SvnClient())
             {                
-                Collection<SvnStatusEventArgs> statusResult = new Collection<SvnStatusEventArgs>();
+                Collection<SvnStatusEventArgs> statusResult;
                 client.GetStatus(CurrentDoc, out statusResult);                    
                 if (statusResult.Count > 0)
                 {
@@ -138,7 +138,7 @@ namespace WordSVN
 
             using (SvnClient client = new SvnClient())
             {
-                Collection<SvnStatusEventArgs> statusResult = new Collection<SvnStatusEventArgs>();
+                Collection<SvnStatusEventArgs> statusResult;
                 client.GetStatus((string)documentPath, out statusResult);
                 if (statusResult.Count > 0)
 	            {
@@ -297,7 +297,7 @@ namespace WordSVN
                         return;
                     }
 
-                    Collection<SvnStatusEventArgs> statusResult = new Collection<SvnStatusEventArgs>();
+                    Collection<SvnStatusEventArgs> statusResult;
                     client.GetStatus(path, out statusResult);                    
                     // When GetStatus returns an entry, that entry drives both the labels and which
                     // buttons are enabled.
