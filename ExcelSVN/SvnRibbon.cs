@@ -78,9 +78,9 @@ namespace ExcelSVN
                     // stays for a retry.
                     commentEditBox.Text = "";
                 }
-                catch (SharpSvn.SvnException sv)
+                catch (SharpSvn.SvnException svnEx)
                 {
-                    OfficeSVNHelper.HandleSvnException(sv);
+                    OfficeSVNHelper.HandleSvnException(svnEx);
                 }
 
                 // This status check also runs when the commit failed. The workbook is reloaded
